@@ -17,7 +17,7 @@ namespace Mrx.Plugin
 
     public class CadObject
     {
-        public List<Point> Points = new List<Point>();
+        public List<Point> Points;
         public Dictionary<string, string> XData = new Dictionary<string, string>();
         public (int R, int G, int B)? Color;
     }
@@ -55,20 +55,16 @@ namespace Mrx.Plugin
 
         public static void ObjectDelete(ulong id) => Objects.Remove(id);
 
+        static void Transform(ulong id, Func<Point, Point> map) => Objects[id].Points = Objects[id].Points.Select(map).ToList();
+
         public static void ObjectTransform_Z(ulong id, double angle)
         {
             double r = angle * Math.PI / 180, cos = Math.Cos(r), sin = Math.Sin(r);
-            List<Point> points = Objects[id].Points;
-            for (int i = 0; i < points.Count; i++)
-                points[i] = new Point(points[i].X * cos - points[i].Y * sin, points[i].X * sin + points[i].Y * cos, points[i].Z);
+            Transform(id, p => new Point(p.X * cos - p.Y * sin, p.X * sin + p.Y * cos, p.Z));
         }
 
-        public static void ObjectMove(ulong id, Point from, Point to)
-        {
-            List<Point> points = Objects[id].Points;
-            for (int i = 0; i < points.Count; i++)
-                points[i] = new Point(points[i].X + to.X - from.X, points[i].Y + to.Y - from.Y, points[i].Z + to.Z - from.Z);
-        }
+        public static void ObjectMove(ulong id, Point from, Point to) =>
+            Transform(id, p => new Point(p.X + to.X - from.X, p.Y + to.Y - from.Y, p.Z + to.Z - from.Z));
     }
 
     public static class Tools

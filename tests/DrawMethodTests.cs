@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using MainFormWithIterface;
 using Mrx.Plugin;
 using Xunit;
