@@ -20,8 +20,8 @@ namespace DrawMethod_UT_Y_NCQM_D_0   // 命名空间不限
                 double NCQMH1 = d["NCQMH1"];            // 拓宽段厚度 (管道轴线方向,上侧)
                 double NCQMH2 = d["NCQMH2"];            // 拓宽段厚度 (管道轴线方向,下侧)
                 double CQL = d["CQL"];             // 拓宽段长度 (管道径向方向)
-                double NCQMW1 = d["NCQMW1"];            // 拓宽段宽度 (adjacent to 加宽段的一侧)
-                double NCQMW2 = d["NCQMW2"];            // "加宽段厚度
+                double NCQMW1 = d["NCQMW1"];            // 拓宽段宽度 (靠近加宽段的一侧)
+                double NCQMW2 = d["NCQMW2"];            // 加宽段厚度
                 double TMH1 = d["TMH1"];              // 提斜段厚度
                 double OL = 5;                  // 外壳长度
                 double f = 0.001;                 // 小数量
